@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 using System;
 using System.Threading.Tasks;
 using System.IO;
-using Mono.Web;
+using System.Web;
 
 namespace EditorScythex
 {
