@@ -36,7 +36,7 @@ namespace EditorScythex
         }
         public async Task<string> GetText()
         {
-            return JsonConvert.DeserializeObject(await this.ExecuteScriptAsync("editor.getValue()")).ToString();
+            return JsonConvert.DeserializeObject(await this.ExecuteScriptAsync("editor.getValue()"))?.ToString();
         }
 
         public void SetText(string text)
